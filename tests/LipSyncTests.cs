@@ -21,6 +21,15 @@ namespace Tests {
 					dlg.Show();
 					Find<TextBox>( dlg, "txtFile" ).Text = Path.Combine( dir, "clip.mp4" );
 					Find<Button>( dlg, "btnOK" ).Enabled = true; // what a pick with "..." does
+					// the box cleared by hand: a warning (closed here), not a crash, and the dialog stays open
+					Find<TextBox>( dlg, "txtFile" ).Text = "";
+					using( System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer() ) {
+						timer.Tick += delegate { foreach( Form f in Application.OpenForms ) if( f != dlg ) { f.Close(); break; } };
+						timer.Start();
+						Find<Button>( dlg, "btnOK" ).PerformClick();
+					}
+					Assert.Equal( DialogResult.None, dlg.DialogResult );
+					Find<TextBox>( dlg, "txtFile" ).Text = Path.Combine( dir, "clip.mp4" );
 					Find<CheckBox>( dlg, "chkFLV" ).Checked = true;
 					Assert.True( Find<CheckBox>( dlg, "chkDeleteIntermediate" ).Enabled );
 					Find<CheckBox>( dlg, "chkStart" ).Checked = true;

@@ -347,6 +347,11 @@ namespace LipSync {
 		#endregion
 
 		private void btnOK_Click(object sender, System.EventArgs e) {
+			// A box cleared by hand keeps Save enabled; FileName can't make a path of an empty name.
+			if( this.txtFile.Text.Trim() == "" ) {
+				MessageBox.Show( MessageEx.GetMessage( MessageID.FILE_NAME ), MessageEx.GetMessage( MessageID.ERROR ), MessageBoxButtons.OK, MessageBoxIcon.Warning );
+				return;
+			}
 			// Reading FileName rewrites the text box to the .avi path first, so the folder and
 			// overwrite checks test the name that is returned.
 			string file = this.FileName;
