@@ -180,7 +180,7 @@ namespace LipSync {
             this.chkEnd.TabIndex = 22;
             this.chkEnd.Text = "終了";
             this.chkEnd.UseVisualStyleBackColor = true;
-            this.chkEnd.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.chkEnd.CheckedChanged += new System.EventHandler(this.chkEnd_CheckedChanged);
             // 
             // groupVideo
             // 
@@ -422,7 +422,7 @@ namespace LipSync {
 			if ( this.txtStart.Enabled ) this.txtStart.Focus();
 		}
 
-		private void checkBox1_CheckedChanged(object sender, System.EventArgs e) {
+		private void chkEnd_CheckedChanged(object sender, System.EventArgs e) {
 			this.txtEnd.Enabled = this.chkEnd.Checked;
 			if ( this.txtEnd.Enabled ) this.txtEnd.Focus();
 		}
