@@ -57,7 +57,7 @@ namespace VFlip
         {
             if (config_ == "true")
             {
-                bmp.RotateFlip(RotateFlipType.Rotate180FlipX);
+                bmp.RotateFlip(RotateFlipType.RotateNoneFlipY);
             }
         }
     }
