@@ -23,14 +23,13 @@ namespace Plugin
         /// <returns>0则表示相等，1表主对象大，-1表示主对象小</returns>
         public int CompareTo(TimeTableEntry obj)
         {
-            double returnValue = this.begin - obj.begin;
             // Order depends only on begin, so entries with the same start compare as 0 whatever
             // their end or body; obj must not be null.
             if (this.begin == obj.begin)
             {
                 return 0;
             }
-            if (returnValue > 0)
+            if (this.begin > obj.begin)
             {
                 return 1;
             }
